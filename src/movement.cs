@@ -28,6 +28,8 @@ public class movement : MonoBehaviour
         Manager = GameObject.Find("GameManager");
         // Throws if no object named GameManager exists in the scene.
         print (Manager.gameObject.name);
+        //drive the model of the character that the manager spawned
+        character = Manager.GetComponent<GameManager>().character.model;
         
         //init speed
         speed = 1;
