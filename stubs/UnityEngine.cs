@@ -27,7 +27,7 @@ namespace UnityEngine
             Input.up.Clear();
         }
 
-        public static void Call(Component target, string method)
+        internal static void Call(Component target, string method)
         {
             target.GetType().GetMethod(method)?.Invoke(target, null);
         }
@@ -109,9 +109,8 @@ namespace UnityEngine
         //moves along the object's own axes, turned by its z angle
         public void Translate(Vector3 by)
         {
-            double angle = eulerAngles.z * Math.PI / 180;
-            localPosition = localPosition + new Vector3((float)(by.x * Math.Cos(angle) - by.y * Math.Sin(angle)),
-                (float)(by.x * Math.Sin(angle) + by.y * Math.Cos(angle)), by.z);
+            double angle = eulerAngles.z * Math.PI / 180, cos = Math.Cos(angle), sin = Math.Sin(angle);
+            localPosition = localPosition + new Vector3((float)(by.x * cos - by.y * sin), (float)(by.x * sin + by.y * cos), by.z);
         }
     }
 
