@@ -38,7 +38,7 @@ public class gemModel : MonoBehaviour
         {
             // Red, green and blue swing from 0.5 to 1.5; values over 1 clamp on display, so the
             // gem stays at full white about half the time.
-            renderer.material.color = new Color(1+.5f*Mathf.Sin(8*clock),1+.5f*Mathf.Sin(8*clock),1+.5f*Mathf.Sin(8*clock)); ;   
+            renderer.material.color = new Color(1+.5f*Mathf.Sin(8*clock),1+.5f*Mathf.Sin(8*clock),1+.5f*Mathf.Sin(8*clock));   
         }
     }
 }
