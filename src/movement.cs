@@ -27,7 +27,7 @@ public class movement : MonoBehaviour
         //search for the game manager
         Manager = GameObject.Find("GameManager");
         // Throws if no object named GameManager exists in the scene.
-        print (Manager.gameObject.name);
+        print (Manager.name);
         //drive the model of the character that the manager spawned
         character = Manager.GetComponent<GameManager>().character.model;
         

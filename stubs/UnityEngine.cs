@@ -45,8 +45,6 @@ namespace UnityEngine
             Engine.scene.Add(this);
         }
 
-        public GameObject gameObject => this;
-
         public Component AddComponent(string className) => AddComponent(Type.GetType(className) ?? Type.GetType("UnityEngine." + className));
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
