@@ -14,7 +14,7 @@ namespace UnityEngine
         //one frame: each script's Start once before its first Update, then Update, found by name
         public static void Frame()
         {
-            foreach (var script in scene.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList())
+            foreach (var script in scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList())
             {
                 if (!script.begun)
                 {
